@@ -1,0 +1,52 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class CreditMove1: MonoBehaviour
+{
+	FadeOutManager fade;
+
+	AudioSource tapSE;
+	AudioFade af;
+	bool One;
+
+	void Start()
+	{
+		// 名前指定でゲームオブジェクト取得
+		// フェードアウト用
+		this.fade = GameObject.Find("FadeOutPanel_Black").GetComponent<FadeOutManager>();
+		//タップ用SE
+		this.tapSE = GetComponent<AudioSource>();
+
+		One = true;		
+	}
+
+	void Update()
+	{
+		if (Input.GetKey(KeyCode.LeftShift) || Input.GetButton("Special1Button"))
+		{
+			if(One == true)
+			{
+				this.OnClick();
+				One = false;
+			}
+		}
+	}
+
+	public void OnClick()
+	{
+		// ゲーム画面フェードアウト
+		this.fade.StartFadeOut(0.5f);
+		//SE再生
+		tapSE.PlayOneShot (tapSE.clip);
+
+		//f_audioのAudioFadeの機能追加（音楽フェードアウトさせる）
+		af = GameObject.FindGameObjectWithTag("Audio").GetComponent<AudioFade>();
+		af.AudioFadeOut();
+
+		Invoke("GameTryChange", 0.5f);
+	}
+	void GameTryChange()
+	{
+		SceneManager.LoadScene("CreditScene");
+	}
+}

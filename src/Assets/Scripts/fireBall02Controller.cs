@@ -1,0 +1,78 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/*チュートリアル、ノーマル第１弾ステージ最終綱引きボスステージの時にコストが7以上になるとプレイヤーが進化して出て来る火の玉のコントローラー*/
+
+public class fireBall02Controller : MonoBehaviour
+{
+    private Collider2D ballColl;
+
+    private GameObject enemy; // BossEnemyタグのついているオブジェクトを格納
+    private GameObject nearestEnemy;//一番近いオブジェクトをキャッシュ
+    private Vector3 enemyPos;
+
+    public float speed; // 進む速度
+    private float minDis;//検索範囲
+
+    //エフェクト
+    public GameObject fireBallEffPrefab;
+    private GameObject fireBallEff;
+    public Vector3 fbEf_scale = new Vector3(1.0f, 1.0f, 1.0f);
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        //当たり判定付与を遅らせる処理スタート
+        ballColl = gameObject.GetComponent<Collider2D>();
+        ballColl.enabled = false;
+
+        //ボスを代入
+        enemy = GameObject.FindGameObjectWithTag("BossEnemy");
+        enemyPos = enemy.transform.position;
+
+        //ボスに向かって移動
+        Hashtable ht = new Hashtable();
+
+        //弾の軌道をランダムで３点選択。最後に敵をターゲットにする。
+        Vector3[] path = new Vector3[3];
+        path[0] = new Vector3(Random.Range(-12.0f, 12.0f), Random.Range(-12.0f, 12.0f), 0.0f);
+        path[1] = new Vector3(Random.Range(-12.0f, 12.0f), Random.Range(-12.0f, 12.0f), 0.0f);
+        path[2] = enemyPos;
+        ht.Add("time", speed);
+        ht.Add("easeType", "easeOutQuad");
+        ht.Add("path", path);
+        iTween.MoveTo(gameObject, ht);
+
+        //火の玉を点滅させる処理をスタート(当たり判定を他の物に付与せず、ある程度進んでから付与する方法)
+        StartCoroutine(shoumetu(0f));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    //当たった時にこの炎の弾を消す処理
+    private void OnCollisionEnter2D(Collision2D collision)
+    {
+        if (collision.gameObject.tag == "BossEnemy" || collision.gameObject.tag == "EncountEnemy")
+        {
+            fireBallEffPrefab.transform.localScale = fbEf_scale;
+            fireBallEff = Instantiate(fireBallEffPrefab, transform.position, Quaternion.identity);
+            Destroy(fireBallEff, fireBallEffPrefab.GetComponent<ParticleSystem>().main.duration);
+            Destroy(this.gameObject);
+        }
+    }
+
+    //火の玉を点滅させる処理をスタート(当たり判定を他の物に付与せず、ある程度進んでから付与する方法)
+    IEnumerator shoumetu(float duration)
+    {
+        yield return new WaitForSeconds(1f);
+        ballColl.enabled = true;
+        yield return new WaitForSeconds(3f);
+        ballColl.enabled = false;
+        yield return new WaitForSeconds(1f);
+        Destroy(this.gameObject);
+    }
+}

@@ -1,0 +1,620 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+//ボスの耐久値。boss_main。弓スライムも
+
+
+public class BossEnemyHealth : MonoBehaviour
+{
+    public GameObject enemy;
+    GameObject parent;
+
+    public int enemyHP;
+
+    public float scoreValue;
+
+    ScoreManager sm;
+    LevelManager lm;
+    ScoreBonusManager sbm;
+
+    float scoreFinal;
+
+    public Slider hpSlider;
+
+    private Collider2D enemyColl;
+
+    int levelcheck = 1;
+
+    float totalTime;
+    float timeToFall = 3f;
+
+    BossWarp_On warp;
+
+    public GameObject deathEffPrefab;
+    private GameObject deathEff;
+    public Vector3 deEf_scale = new Vector3(1f, 1f, 1f);
+
+    AudioFade af;
+
+    ef_BossStage_Off efBsOff;
+
+    PlayerBallPosition pbp;
+
+    FadeOutManager fade;
+
+    BossWin_Exit_Block_On bwebOn;
+
+    GalleryFlags GF;//ギャラリー関連スクリプト
+
+    public bool galleryflag09;
+    public bool galleryflag10;
+    public bool exBoss1_Won;
+    public bool exBoss2_Won;
+
+    GameObject stopUI1,stopUI2;
+
+
+    GameObject[] FLC;
+    GameObject[] FRC;
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        sm = GameObject.Find("ScoreLabel").GetComponent<ScoreManager>();
+        lm = GameObject.Find("LevelLabel").GetComponent<LevelManager>();
+        sbm = GameObject.Find("ScoreBonusLabel").GetComponent<ScoreBonusManager>();
+        pbp = GameObject.Find("PlayerBall").GetComponent<PlayerBallPosition>();
+        bwebOn = GameObject.Find("Win_Exit_Block").GetComponent<BossWin_Exit_Block_On>();
+        GF = GameObject.Find("GalleryFlags").GetComponent<GalleryFlags>();
+        parent = this.transform.root.gameObject;
+        enemyColl = GetComponent<Collider2D>();
+        fade = GameObject.Find("FadeOutPanel_White").GetComponent<FadeOutManager>();
+
+        hpSlider.maxValue = enemyHP;
+        hpSlider.value = enemyHP;
+        
+    }
+
+    //レベルと照らし合わせて倍率を掛ける
+    public void LevelCheck4(int lv)
+    {
+        levelcheck = lv;
+
+        if (levelcheck == 2)
+        {
+            scoreBonus = 1.1f;
+        }
+        if (levelcheck == 3)
+        {
+            scoreBonus = 1.2f;
+        }
+        if(levelcheck == 4)
+        {
+            scoreBonus = 1.3f;
+        }
+        if(levelcheck == 5)
+        {
+            scoreBonus = 1.4f;
+        }
+        if(levelcheck == 6)
+        {
+            scoreBonus = 1.5f;
+        }
+        if(levelcheck == 7)
+        {
+            scoreBonus = 1.6f;
+        }
+        if (levelcheck == 8)
+        {
+            scoreBonus = 1.7f;
+        }
+        if (levelcheck == 9)
+        {
+            scoreBonus = 1.8f;
+        }
+        if (levelcheck == 10)
+        {
+            scoreBonus = 2f;
+        }
+        if (levelcheck == 11)
+        {
+            scoreBonus = 2f;
+        }
+        if (levelcheck == 12)
+        {
+            scoreBonus = 2f;
+        }
+        if (levelcheck == 13)
+        {
+            scoreBonus = 2f;
+        }
+        if (levelcheck == 14)
+        {
+            scoreBonus = 2f;
+        }
+        if (levelcheck == 15)
+        {
+            scoreBonus = 2.1f;
+        }
+        if (levelcheck == 16)
+        {
+            scoreBonus = 2.1f;
+        }
+        if (levelcheck == 17)
+        {
+            scoreBonus = 2.1f;
+        }
+        if (levelcheck == 18)
+        {
+            scoreBonus = 2.1f;
+        }
+        if (levelcheck == 19)
+        {
+            scoreBonus = 2.1f;
+        }
+        if (levelcheck == 20)
+        {
+            scoreBonus = 2.2f;
+        }
+        if (levelcheck == 21)
+        {
+            scoreBonus = 2.2f;
+        }
+        if (levelcheck == 22)
+        {
+            scoreBonus = 2.2f;
+        }
+        if (levelcheck == 23)
+        {
+            scoreBonus = 2.2f;
+        }
+        if (levelcheck == 24)
+        {
+            scoreBonus = 2.2f;
+        }
+        if (levelcheck == 25)
+        {
+            scoreBonus = 2.3f;
+        }
+        if (levelcheck == 26)
+        {
+            scoreBonus = 2.3f;
+        }
+        if (levelcheck == 27)
+        {
+            scoreBonus = 2.3f;
+        }
+        if (levelcheck == 28)
+        {
+            scoreBonus = 2.3f;
+        }
+        if (levelcheck == 29)
+        {
+            scoreBonus = 2.3f;
+        }
+        if (levelcheck == 30)
+        {
+            scoreBonus = 2.4f;
+        }
+        if (levelcheck == 31)
+        {
+            scoreBonus = 2.4f;
+        }
+        if (levelcheck == 32)
+        {
+            scoreBonus = 2.4f;
+        }
+        if (levelcheck == 33)
+        {
+            scoreBonus = 2.4f;
+        }
+        if (levelcheck == 34)
+        {
+            scoreBonus = 2.4f;
+        }
+        if (levelcheck == 35)
+        {
+            scoreBonus = 2.5f;
+        }
+        if (levelcheck == 36)
+        {
+            scoreBonus = 2.5f;
+        }
+        if (levelcheck == 37)
+        {
+            scoreBonus = 2.5f;
+        }
+        if (levelcheck == 38)
+        {
+            scoreBonus = 2.5f;
+        }
+        if (levelcheck == 39)
+        {
+            scoreBonus = 2.5f;
+        }
+        if (levelcheck == 40)
+        {
+            scoreBonus = 2.6f;
+        }
+        if (levelcheck == 41)
+        {
+            scoreBonus = 2.6f;
+        }
+        if (levelcheck == 42)
+        {
+            scoreBonus = 2.6f;
+        }
+        if (levelcheck == 43)
+        {
+            scoreBonus = 2.6f;
+        }
+        if (levelcheck == 44)
+        {
+            scoreBonus = 2.6f;
+        }
+        if (levelcheck == 45)
+        {
+            scoreBonus = 2.7f;
+        }
+        if (levelcheck == 46)
+        {
+            scoreBonus = 2.7f;
+        }
+        if (levelcheck == 47)
+        {
+            scoreBonus = 2.7f;
+        }
+        if (levelcheck == 48)
+        {
+            scoreBonus = 2.7f;
+        }
+        if (levelcheck == 49)
+        {
+            scoreBonus = 2.7f;
+        }
+        if (levelcheck == 50)
+        {
+            scoreBonus = 2.8f;
+        }
+        if (levelcheck == 51)
+        {
+            scoreBonus = 2.8f;
+        }
+        if (levelcheck == 52)
+        {
+            scoreBonus = 2.8f;
+        }
+        if (levelcheck == 53)
+        {
+            scoreBonus = 2.8f;
+        }
+        if (levelcheck == 54)
+        {
+            scoreBonus = 2.8f;
+        }
+        if (levelcheck == 55)
+        {
+            scoreBonus = 2.9f;
+        }
+        if (levelcheck == 56)
+        {
+            scoreBonus = 2.9f;
+        }
+        if (levelcheck == 57)
+        {
+            scoreBonus = 2.9f;
+        }
+        if (levelcheck == 58)
+        {
+            scoreBonus = 2.9f;
+        }
+        if (levelcheck == 59)
+        {
+            scoreBonus = 2.9f;
+        }
+        if (levelcheck == 60)
+        {
+            scoreBonus = 3f;
+        }
+        if (levelcheck == 61)
+        {
+            scoreBonus = 3f;
+        }
+        if (levelcheck == 62)
+        {
+            scoreBonus = 3f;
+        }
+        if (levelcheck == 63)
+        {
+            scoreBonus = 3f;
+        }
+        if (levelcheck == 64)
+        {
+            scoreBonus = 3f;
+        }
+        if (levelcheck == 65)
+        {
+            scoreBonus = 3.1f;
+        }
+        if (levelcheck == 66)
+        {
+            scoreBonus = 3.1f;
+        }
+        if (levelcheck == 67)
+        {
+            scoreBonus = 3.1f;
+        }
+        if (levelcheck == 68)
+        {
+            scoreBonus = 3.1f;
+        }
+        if (levelcheck == 69)
+        {
+            scoreBonus = 3.1f;
+        }
+        if (levelcheck == 70)
+        {
+            scoreBonus = 3.2f;
+        }
+        if (levelcheck == 71)
+        {
+            scoreBonus = 3.2f;
+        }
+        if (levelcheck == 72)
+        {
+            scoreBonus = 3.2f;
+        }
+        if (levelcheck == 73)
+        {
+            scoreBonus = 3.2f;
+        }
+        if (levelcheck == 74)
+        {
+            scoreBonus = 3.2f;
+        }
+        if (levelcheck == 75)
+        {
+            scoreBonus = 3.3f;
+        }
+        if (levelcheck == 76)
+        {
+            scoreBonus = 3.3f;
+        }
+        if (levelcheck == 77)
+        {
+            scoreBonus = 3.3f;
+        }
+        if (levelcheck == 78)
+        {
+            scoreBonus = 3.3f;
+        }
+        if (levelcheck == 79)
+        {
+            scoreBonus = 3.3f;
+        }
+        if (levelcheck == 80)
+        {
+            scoreBonus = 3.4f;
+        }
+        if (levelcheck == 81)
+        {
+            scoreBonus = 3.4f;
+        }
+        if (levelcheck == 82)
+        {
+            scoreBonus = 3.4f;
+        }
+        if (levelcheck == 83)
+        {
+            scoreBonus = 3.4f;
+        }
+        if (levelcheck == 84)
+        {
+            scoreBonus = 3.4f;
+        }
+        if (levelcheck == 85)
+        {
+            scoreBonus = 3.5f;
+        }
+        if (levelcheck == 86)
+        {
+            scoreBonus = 3.5f;
+        }
+        if (levelcheck == 87)
+        {
+            scoreBonus = 3.5f;
+        }
+        if (levelcheck == 88)
+        {
+            scoreBonus = 3.5f;
+        }
+        if (levelcheck == 89)
+        {
+            scoreBonus = 3.5f;
+        }
+        if (levelcheck == 90)
+        {
+            scoreBonus = 3.6f;
+        }
+        if (levelcheck == 91)
+        {
+            scoreBonus = 3.6f;
+        }
+        if (levelcheck == 92)
+        {
+            scoreBonus = 3.6f;
+        }
+        if (levelcheck == 93)
+        {
+            scoreBonus = 3.6f;
+        }
+        if (levelcheck == 94)
+        {
+            scoreBonus = 3.6f;
+        }
+        if (levelcheck == 95)
+        {
+            scoreBonus = 3.7f;
+        }
+        if (levelcheck == 96)
+        {
+            scoreBonus = 3.7f;
+        }
+        if (levelcheck == 97)
+        {
+            scoreBonus = 3.8f;
+        }
+        if (levelcheck == 98)
+        {
+            scoreBonus = 3.9f;
+        }
+        if (levelcheck == 99)
+        {
+            scoreBonus = 4f;
+        }
+
+
+        sbm.bonusScore(scoreBonus); //scoreBonus値を渡す
+
+    }
+
+    void OnCollisionEnter2D(Collision2D collision)
+    { 
+        if(collision.gameObject.tag == "Player"
+            || collision.gameObject.tag == "SubPlayer" || collision.gameObject.tag == "PlayerFireball" || collision.gameObject.tag == "Bomb")
+        {
+            enemyHP -= 1;
+            hpSlider.value = enemyHP;
+
+            if(enemyHP == 0)
+            {
+                Time.timeScale = 0.1f;
+                bwebOn.BossExitBlockOn(); //脱出ブロック起動
+
+                stopUI1 = GameObject.Find("StopButtonCanvas1");
+                stopUI1.SetActive(false);
+                stopUI2 = GameObject.Find("StopButtonCanvas2");
+                stopUI2.SetActive(false);
+
+                FLC = GameObject.FindGameObjectsWithTag("Flipper_L");
+                FRC = GameObject.FindGameObjectsWithTag("Flipper_R");
+
+                foreach (GameObject fl1 in FLC)
+                {
+                    fl1.SetActive(false);
+                }
+                foreach (GameObject fr1 in FRC)
+                {
+                    fr1.SetActive(false);
+                }
+
+                af = GameObject.FindGameObjectWithTag("Audio").GetComponent<AudioFade>();
+                af.AudioFadeOut(); //ボスに当たれば音楽フェードアウト
+
+                    enemyColl.enabled = false;
+
+                    deathEffPrefab.transform.localScale = deEf_scale; //縮小してたら元に戻す
+                    deathEff = Instantiate(deathEffPrefab, transform.position, Quaternion.identity);
+                    Destroy(deathEff, deathEffPrefab.GetComponent<ParticleSystem>().main.duration); //対象オブジェクトとその再生時間に設定したオブジェクトを破壊
+
+
+
+
+                scoreFinal = scoreValue * scoreBonus; //獲得スコアと倍率で最終スコアを指定
+
+                Debug.Log("enemy_sb" + scoreBonus);
+                Debug.Log("enemy_sf" + scoreFinal);
+
+                sm.AddScore(scoreFinal);//Enemyスクリプトにあるスコア値に倍率を掛けたものを渡す
+                lm.ExpScore(scoreFinal);//Enemyスクリプトにあるスコア値に倍率を掛けたものを渡す
+
+            if (galleryflag09)
+            {
+                GF.GalleryFlag09_On();
+                Debug.Log("ピース9ゲット");
+            }
+
+            if (galleryflag10)
+            {
+                GF.GalleryFlag10_On();
+                Debug.Log("ピース10ゲット");
+            }
+
+            if (exBoss1_Won)
+            {
+                GF.ExBoss1Won_On();
+            }
+            if(exBoss2_Won)
+            {
+                GF.ExBoss2Won_On();
+            }
+
+            Invoke("BossDestry1", 0.1f);
+            }
+        }
+     }
+    void BossDestry1()
+    {
+        Invoke("BossDestry2", 0.2f);
+    }
+
+    void BossDestry2()
+    {
+        fade.StartFadeOut(0.5f);
+        Invoke("BossDestry3", 0.2f);
+    }
+
+    void BossDestry3()
+    {
+        Time.timeScale = 1f;
+        parent.SetActive(false);
+        pbp.BossBattle_win();
+
+        SceneManager.LoadScene("BossWinEvent");
+
+        stopUI1.SetActive(true);
+        stopUI2.SetActive(true);
+
+        foreach (GameObject fl1 in FLC)
+        {
+            fl1.SetActive(true);
+        }
+        foreach (GameObject fr1 in FRC)
+        {
+            fr1.SetActive(true);
+        }
+
+    }
+
+    //リザルトでリセットする
+    public void ScoreBonusReset()
+    {
+        scoreBonus = 1;
+    }
+
+
+    void OnCollisionStay2D(Collision2D collision)
+    {
+        if (collision.gameObject.tag == "Player")//ボールがエネミーに触れている間
+        {
+            totalTime += Time.deltaTime;//ゲーム開始から始めた開始からの秒数をtotalTimeに代入し
+            if (totalTime >= timeToFall)//当たり判定がtotalTimeが規定の値
+            {
+                enemyColl.enabled = false; //すり抜ける判定の解除
+                Debug.Log("オフ");
+                Invoke("throughOff", 2f);
+            }
+        }
+    }
+
+    void throughOff()
+    {
+        totalTime = 0;
+        enemyColl.enabled = true; //再び通常状態に
+        Debug.Log("オン");
+    }
+
+    static float scoreBonus = 1f;
+}
