@@ -1,0 +1,31 @@
+// Each test starts from an empty world and the game's first-run state, one test at a time.
+using System.Globalization;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class World
+{
+    protected World()
+    {
+        Host.Reset();
+        Debug.unityLogger.logEnabled = false;
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+        // The game keeps its run in static fields; a new run starts them as the game does.
+        ScoreManager.score = 0;
+        ScoreManager.checkedScore = 0;
+        LevelManager.level = 1;
+        PlayerBallHealth.destroyCount = 0;
+        ZankiMugen.zankiMugenOnOff = false;
+        foreach (var f in typeof(GalleryFlags).GetFields(BindingFlags.Static | BindingFlags.Public)) f.SetValue(null, 0);
+        foreach (var t in new[] { typeof(EnemyHealth), typeof(ItemHealth), typeof(DropItemHealth), typeof(BossEnemyHealth), typeof(EncountEnemyHealth) })
+            t.GetField("scoreBonus", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 1f);
+    }
+
+    protected static string Scene => SceneManager.GetActiveScene().name;
+}
