@@ -38,10 +38,11 @@ public static class Scenes
         return go.AddComponent<T>();
     }
 
+    // Images start hidden; their scripts show them.
     public static T Picture<T>(string name) where T : Component, new()
     {
         var go = Obj(name);
-        go.AddComponent<Image>();
+        go.AddComponent<Image>().enabled = false;
         go.AddComponent<AudioSource>();
         return go.AddComponent<T>();
     }
