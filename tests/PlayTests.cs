@@ -8,8 +8,6 @@ using static Scenes;
 
 public class PlayTests : World
 {
-    static string Text(string name) => GameObject.Find(name).GetComponent<TextMeshProUGUI>().text;
-
     static GameObject LaunchBall(out GameObject launcher)
     {
         var ball = Body("PlayerBall", "Player");
@@ -24,7 +22,7 @@ public class PlayTests : World
     // Kills the field's enemy with its three hits; its score is added 0.3 s later.
     static void Kill(GameObject ball, GameObject enemy)
     {
-        for (int i = 0; i < 3; i++) { Host.Touch(ball, enemy); Host.Frame(); Host.Part(ball, enemy); }
+        for (int i = 0; i < 3; i++) Hit(ball, enemy);
         Host.Run(0.35f);
     }
 
@@ -239,7 +237,7 @@ public class PlayTests : World
         Host.Frame();
         toggle.isOn = true;
         mugen.OnToggleChanged();
-        for (int i = 0; i < 3; i++) { Host.Touch(ball, zone); Host.Frame(); Host.Part(ball, zone); }
+        for (int i = 0; i < 3; i++) Hit(ball, zone);
         Host.Run(7f);
         Assert.Equal(0, PlayerBallHealth.getDestroyCount());
         Assert.NotEqual("GameOverScene", Scene);

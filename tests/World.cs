@@ -28,4 +28,22 @@ public abstract class World
     }
 
     protected static string Scene => SceneManager.GetActiveScene().name;
+    protected static string Text(string name) => GameObject.Find(name).GetComponent<TMPro.TextMeshProUGUI>().text;
+    protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+
+    // One hit: the two touch for a frame and part.
+    protected static void Hit(GameObject a, GameObject b)
+    {
+        Host.Touch(a, b);
+        Host.Frame();
+        Host.Part(a, b);
+    }
+
+    protected static GameObject Prefab(string tag, params System.Type[] components)
+    {
+        var prefab = Host.Prefab(tag);
+        prefab.tag = tag;
+        foreach (var t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(prefab, null);
+        return prefab;
+    }
 }

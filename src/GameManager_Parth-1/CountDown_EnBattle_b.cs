@@ -87,6 +87,6 @@ public class CountDown_EnBattle_b : MonoBehaviour
         Time.timeScale = 1f;
 
         //場所移動
-        pbp.EncountBattle_a_Out2();
+        pbp.EncountBattle_b_Out2();
     }
 }
