@@ -330,7 +330,6 @@ namespace UnityEngine
         }
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public void Translate(float x, float y, float z) => position += new Vector3(x, y, z);
         public void Rotate(Vector3 eulers) => rotation = rotation * Quaternion.Euler(eulers.x, eulers.y, eulers.z);
@@ -342,7 +341,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float time => (float)Engine.time;
     }
 
     public enum KeyCode { Backspace, Return, Escape, Space, X, Z, C, UpArrow, RightArrow, LeftArrow, RightShift, LeftShift, RightControl, LeftControl }
@@ -536,7 +534,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; internal set; }
-        public Collider2D collider { get; internal set; }
         public ContactPoint2D[] contacts { get; internal set; }
     }
 
@@ -575,7 +572,7 @@ namespace UnityEngine
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
                 object arg = trigger ? Col(other)
-                    : (object)new Collision2D { gameObject = other, collider = Col(other), contacts = new[] { point } };
+                    : (object)new Collision2D { gameObject = other, contacts = new[] { point } };
                 foreach (var m in self.components.OfType<MonoBehaviour>().ToList())
                     if (!m.destroyed) Engine.Send(m, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", arg);
             }

@@ -192,15 +192,8 @@ public class PlayTests : World
 
         Host.Touch(ball, zone);
         Host.Frame();
-        Assert.Equal(0.01f, Time.timeScale);
-        Assert.Null(GameObject.Find("StopButtonCanvas1"));
         Assert.Equal(1, ball.GetComponents<AudioSource>()[2].oneShotsPlayed);
-        Assert.True(GameObject.Find("FadeOutPanel_Black").GetComponent<Image>().enabled);
-        Host.Run(7f);
-        Assert.Equal("GameOverScene", Scene);
-        Assert.Equal(0, PlayerBallHealth.getDestroyCount());
-        Assert.Equal(1f, Time.timeScale);
-        Assert.NotNull(GameObject.Find("StopButtonCanvas1"));
+        EndsInGameOver(7f);
     }
 
     [Fact]

@@ -200,15 +200,8 @@ public class ScreenTests : World
         Assert.Equal("50", Text("TrialCountDown"));
         Host.Run(50.4f);
         Assert.Equal("0", Text("TrialCountDown"));
-        Assert.Equal(0.01f, Time.timeScale);
-        Assert.Null(GameObject.Find("StopButtonCanvas1"));
         Assert.Equal(1, label.GetComponent<AudioSource>().oneShotsPlayed);
-        Assert.True(GameObject.Find("FadeOutPanel_Black").GetComponent<Image>().enabled);
-        Host.Run(4.1f);
-        Assert.Equal("GameOverScene", Scene);
-        Assert.Equal(0, PlayerBallHealth.getDestroyCount());
-        Assert.Equal(1f, Time.timeScale);
-        Assert.NotNull(GameObject.Find("StopButtonCanvas1"));
+        EndsInGameOver(4.1f);
     }
 
     [Fact]

@@ -31,6 +31,19 @@ public abstract class World
     protected static string Text(string name) => GameObject.Find(name).GetComponent<TMPro.TextMeshProUGUI>().text;
     protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
+    // The play's end: time slowed, the stop buttons and the screen gone, then GameOverScene with all put back.
+    protected static void EndsInGameOver(float seconds)
+    {
+        Assert.Equal(0.01f, Time.timeScale);
+        Assert.Null(GameObject.Find("StopButtonCanvas1"));
+        Assert.True(GameObject.Find("FadeOutPanel_Black").GetComponent<UnityEngine.UI.Image>().enabled);
+        Host.Run(seconds);
+        Assert.Equal("GameOverScene", Scene);
+        Assert.Equal(0, PlayerBallHealth.getDestroyCount());
+        Assert.Equal(1f, Time.timeScale);
+        Assert.NotNull(GameObject.Find("StopButtonCanvas1"));
+    }
+
     // One hit: the two touch for a frame and part.
     protected static void Hit(GameObject a, GameObject b)
     {
