@@ -210,6 +210,9 @@ public class FieldTests : World
         var warp = warpPanel.GetComponent<Image>();
         var blackTrigger = Body("ToBlack", "Untagged", true);
         blackTrigger.AddComponent<FadeOutTrigger_Black>();
+        var white = FadePanel("FadeOutPanel_White").GetComponent<Image>();
+        var whiteTrigger = Body("ToWhite", "Untagged", true);
+        whiteTrigger.AddComponent<FadeOutTrigger_White>();
         var warpTrigger = Body("Warp", "Untagged", true);
         warpTrigger.AddComponent<WarpFadeTrigger>();
         warpTrigger.AddComponent<AudioSource>();
@@ -223,8 +226,13 @@ public class FieldTests : World
 
         Host.Touch(ball, blackTrigger);
         Assert.Equal(0.01f, Time.timeScale);
-        Host.Run(0.6f);
+        Host.Run(0.3f);
+        Time.timeScale = 1f;
+        Host.Touch(ball, whiteTrigger);
+        Assert.Equal(0.01f, Time.timeScale);
+        Host.Run(0.3f);
         Assert.Equal(1f, black.canvasRenderer.GetAlpha());
+        Assert.InRange(white.canvasRenderer.GetAlpha(), 0.5f, 0.7f);
         Assert.NotNull(GameObject.Find("PlaceName")); // its wait is scaled
         Time.timeScale = 1f;
         Host.Run(1.3f);

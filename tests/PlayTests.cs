@@ -236,4 +236,20 @@ public class PlayTests : World
         Assert.NotEqual("GameOverScene", Scene);
         Assert.NotNull(GameObject.Find("PlayerIcon1"));
     }
+
+    [Fact]
+    public void DesertZone_PutsTheBallBackAtTheDesertStartASecondLater()
+    {
+        var ball = Field(999f);
+        var zone = Body("DesertEdge", "Destroy_b", true);
+        Host.Frame();
+        Host.Touch(ball, zone);
+        Assert.Equal(1, PlayerBallHealth.getDestroyCount());
+        Host.Run(1.1f);
+        Assert.False(ball.activeSelf);
+        Assert.Equal((9.5f, 13.5f), (ball.transform.position.x, ball.transform.position.y));
+        Host.Run(1f);
+        Assert.True(ball.activeSelf);
+        Assert.NotNull(GameObject.Find("PlayerGraph"));
+    }
 }
