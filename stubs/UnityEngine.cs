@@ -567,11 +567,12 @@ namespace UnityEngine
         // A trigger on either side makes it a trigger contact; both objects' scripts are told.
         static void Tell(GameObject a, GameObject b, string phase)
         {
-            bool trigger = Col(a).isTrigger || Col(b).isTrigger;
+            var (colA, colB) = (Col(a), Col(b));
+            bool trigger = colA.isTrigger || colB.isTrigger;
             var point = new ContactPoint2D { point = (a.transform.position + b.transform.position) * 0.5f };
-            foreach (var (self, other) in new[] { (a, b), (b, a) })
+            foreach (var (self, other, otherCol) in new[] { (a, b, colB), (b, a, colA) })
             {
-                object arg = trigger ? Col(other)
+                object arg = trigger ? otherCol
                     : (object)new Collision2D { gameObject = other, contacts = new[] { point } };
                 foreach (var m in self.components.OfType<MonoBehaviour>().ToList())
                     if (!m.destroyed) Engine.Send(m, (trigger ? "OnTrigger" : "OnCollision") + phase + "2D", arg);
