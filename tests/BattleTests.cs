@@ -18,9 +18,6 @@ public class BattleTests : World
 
     static GameObject[] Flippers() => new[] { Obj("FlipperL", "Flipper_L"), Obj("FlipperR", "Flipper_R") };
 
-    static object AddScript(GameObject go, Type script) =>
-        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
-
     [Fact]
     public void J14_BossDefeat_ScoresSavesItsFlagsAndGoesToTheWinEvent()
     {

@@ -273,7 +273,7 @@ public class FieldTests : World
             var label = Obj(area.script.Name);
             label.AddComponent<TMPro.TextMeshProUGUI>();
             var se = label.AddComponent<AudioSource>();
-            Host.SetField(typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(area.script).Invoke(label, null), "totalTime", 3f);
+            Host.SetField(AddScript(label, area.script), "totalTime", 3f);
             Host.Frame();
             Assert.Equal("3", label.GetComponent<TMPro.TextMeshProUGUI>().text);
             Host.Run(4.6f);

@@ -56,7 +56,11 @@ public abstract class World
     {
         var prefab = Host.Prefab(tag);
         prefab.tag = tag;
-        foreach (var t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(prefab, null);
+        foreach (var t in components) AddScript(prefab, t);
         return prefab;
     }
+
+    // AddComponent for a type known only at run time, as the tests that go through several scripts need.
+    protected static object AddScript(GameObject go, System.Type script) =>
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
 }
