@@ -59,9 +59,9 @@ public class GimmickTests : World
         Assert.Equal(5f, guarded.transform.position.x);
         Assert.Equal("action01a", Playing(spine));
         Assert.True(guarded.gOnOff.guradObj.activeSelf);
-        guarded.gOnOff.guradObj.SetActive(false);
+        var waiting = spine.state.GetCurrent(0);
         Host.Frame();
-        Assert.True(guarded.gOnOff.guradObj.activeSelf);
+        Assert.Same(waiting, spine.state.GetCurrent(0)); // the waiting animation is not restarted each frame
         for (int i = 0; i < 40 && Playing(spine) != "animation"; i++) Host.Frame();
         Assert.Equal("animation", Playing(spine)); // the wait is over: on to the next spot
         Assert.True(spine.state.GetCurrent(0).Loop);

@@ -149,6 +149,8 @@ public class ScreenTests : World
         Hit(ball, GameObject.Find("Item"));
         Host.Run(0.35f);
         Assert.Equal(100f, ScoreManager.score);
+        GameObject.Find("LevelLabel").GetComponent<LevelManager>().ExpScore(2500);
+        Assert.Equal(2, LevelManager.getLevel()); // the next run levels up again
     }
 
     [Fact]

@@ -694,5 +694,12 @@ public class LevelManager : MonoBehaviour {
     public void LevelReset() {
         level = 1;
         ScoreExp = 0;
+        lv02 = lv03 = lv04 = lv05 = lv06 = lv07 = lv08 = lv09 = lv10 = lv11 = lv12 = lv13 = lv14 = lv15 =
+            lv16 = lv17 = lv18 = lv19 = lv20 = lv21 = lv22 = lv23 = lv24 = lv25 = lv26 = lv27 = lv28 = lv29 =
+            lv30 = lv31 = lv32 = lv33 = lv34 = lv35 = lv36 = lv37 = lv38 = lv39 = lv40 = lv41 = lv42 = lv43 =
+            lv44 = lv45 = lv46 = lv47 = lv48 = lv49 = lv50 = lv51 = lv52 = lv53 = lv54 = lv55 = lv56 = lv57 =
+            lv58 = lv59 = lv60 = lv61 = lv62 = lv63 = lv64 = lv65 = lv66 = lv67 = lv68 = lv69 = lv70 = lv71 =
+            lv72 = lv73 = lv74 = lv75 = lv76 = lv77 = lv78 = lv79 = lv80 = lv81 = lv82 = lv83 = lv84 = lv85 =
+            lv86 = lv87 = lv88 = lv89 = lv90 = lv91 = lv92 = lv93 = lv94 = lv95 = lv96 = lv97 = lv98 = lv99 = true;
     }
 }

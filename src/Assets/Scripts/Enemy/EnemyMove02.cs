@@ -47,9 +47,12 @@ public class EnemyMove02 : MonoBehaviour
             }
             else
             {
+                if (waitTime == startWaitTime)
+                {
+                    charaState.SetAnimation(0, "action01a", false);
+                    gOnOff.GuardOn();
+                }
                 waitTime -= Time.deltaTime;
-                charaState.SetAnimation(0, "action01a", false);
-                gOnOff.GuardOn();
             }
         }
     }
