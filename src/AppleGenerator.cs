@@ -21,7 +21,7 @@ public class AppleGenerator : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D collision){
 		if (collision.gameObject.tag == "Player" || collision.gameObject.tag == "SubPlayer" || collision.gameObject.tag == "PlayerFireball"){
      		for (int i = 0; i < apple_dropValue; i++) {
-	            apple = (GameObject)Instantiate(applePrefab, transform.position, Quaternion.identity);
+	            apple = Instantiate(applePrefab, transform.position, Quaternion.identity);
 	            appleRb = apple.GetComponent<Rigidbody2D>();
 
 				int apple_x = Random.Range(-7, 7);

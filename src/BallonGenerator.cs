@@ -14,7 +14,7 @@ public class BallonGenerator : MonoBehaviour
         this.delta += Time.deltaTime;
         if(this.delta > this.span){
             this.delta = 0;
-            GameObject go = Instantiate(ballonPrefab) as GameObject;
+            GameObject go = Instantiate(ballonPrefab);
             int px = Random.Range(-7, 7);
             go.transform.position = new Vector2(px, -7);
         }

@@ -14,7 +14,7 @@ public class PlayerPlusItemDrop : MonoBehaviour {
     public void PPItemDrop() {
         rondam = Random.Range(1, 100);
         if (rondam <= percent) {
-            PPIDObj = (GameObject)Instantiate(PPIDPrefab, transform.position, Quaternion.identity);
+            PPIDObj = Instantiate(PPIDPrefab, transform.position, Quaternion.identity);
             PPIDRb = PPIDObj.GetComponent<Rigidbody2D>();
             
             Vector2 PPIDForce = new Vector2(Random.Range(-2f, 2f), Random.Range(-2f, -2f));

@@ -17,7 +17,7 @@ public class SpAttackDrop : MonoBehaviour {
         if (spAtTri.gameObject.tag == "Player") {
             rondam = Random.Range(1, 100);
             if (rondam <= percent) {
-                spAtObj = (GameObject)Instantiate(spAtPrefab, transform.position, Quaternion.identity);
+                spAtObj = Instantiate(spAtPrefab, transform.position, Quaternion.identity);
                 spAtRb = spAtObj.GetComponent<Rigidbody2D>();
                 
                 Vector2 spAtForce = new Vector2(Random.Range(-2f, 2f), Random.Range(-2f, -2f));

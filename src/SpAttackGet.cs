@@ -26,7 +26,7 @@ public class SpAttackGet : MonoBehaviour {
     void OnTriggerEnter2D(Collider2D itemTri) {
         if (itemTri.gameObject.tag == "Player") {
             deathEffPrefab.transform.localScale = deEf_scale;
-            deathEff = (GameObject)Instantiate(deathEffPrefab, transform.position, Quaternion.identity);
+            deathEff = Instantiate(deathEffPrefab, transform.position, Quaternion.identity);
             Destroy(deathEff, deathEffPrefab.GetComponent<ParticleSystem>().main.duration);
             StartCoroutine(stopMotion(0f));
             Invoke("Destroy", 0.3f);
@@ -58,7 +58,7 @@ public class SpAttackGet : MonoBehaviour {
         }
 
         spAtEffPrefab.transform.localScale = spAtEf_scale;
-        spAtEff = (GameObject)Instantiate(spAtEffPrefab, transform.position, Quaternion.identity);
+        spAtEff = Instantiate(spAtEffPrefab, transform.position, Quaternion.identity);
         Destroy(spAtEff, spAtEffPrefab.GetComponent<ParticleSystem>().main.duration);
         spAtEff.transform.parent = GameObject.Find("chara_Asset").transform;
 

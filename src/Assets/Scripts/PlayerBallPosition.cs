@@ -302,7 +302,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(true);
         smokeEf.SetActive(true);
 
-        spwanEff = (GameObject)Instantiate(spwanEffPrefab, transform.position, Quaternion.identity);
+        spwanEff = Instantiate(spwanEffPrefab, transform.position, Quaternion.identity);
         Destroy(spwanEff, spwanEffPrefab.GetComponent<ParticleSystem>().main.duration);
     }
 
@@ -323,7 +323,7 @@ public class PlayerBallPosition : MonoBehaviour
         smokeEf.SetActive(true);
         playerGraph.SetActive(true);
 
-        spwanEff = (GameObject)Instantiate(spwanEffPrefab, transform.position, Quaternion.identity);
+        spwanEff = Instantiate(spwanEffPrefab, transform.position, Quaternion.identity);
         Destroy(spwanEff, spwanEffPrefab.GetComponent<ParticleSystem>().main.duration);
     }
 
