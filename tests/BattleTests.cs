@@ -1,4 +1,4 @@
-// J14 and J15: encounters, mini bosses and bosses, gallery pieces.
+// Encounters, mini bosses and bosses, gallery pieces.
 using System;
 using System.Globalization;
 using StandIn;
@@ -19,7 +19,7 @@ public class BattleTests : World
     static GameObject[] Flippers() => new[] { Obj("FlipperL", "Flipper_L"), Obj("FlipperR", "Flipper_R") };
 
     [Fact]
-    public void J14_BossDefeat_ScoresSavesItsFlagsAndGoesToTheWinEvent()
+    public void BossDefeat_ScoresSavesItsFlagsAndGoesToTheWinEvent()
     {
         var ball = Field(999f);
         var flippers = Flippers();
@@ -194,7 +194,7 @@ public class BattleTests : World
     }
 
     [Fact]
-    public void J15_EachPieceSavesItsFlagAndShowsPieceGetInTheSystemLanguage()
+    public void EachPieceSavesItsFlagAndShowsPieceGetInTheSystemLanguage()
     {
         CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("zh-CN");
         var ball = Body("PlayerBall", "Player");

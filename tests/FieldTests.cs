@@ -1,4 +1,4 @@
-// J8, J9, J12, J13: enemies, items and drops, map travel, timed areas.
+// Enemies, items and drops, map travel, timed areas.
 using System;
 using StandIn;
 using UnityEngine;
@@ -9,7 +9,7 @@ using static Scenes;
 public class FieldTests : World
 {
     [Fact]
-    public void J8_KilledEnemy_ScoresDropsHidesAndComesBackWithFullHp()
+    public void KilledEnemy_ScoresDropsHidesAndComesBackWithFullHp()
     {
         var ball = Field(999f);
         var enemyObj = GameObject.Find("Enemy");
@@ -115,7 +115,7 @@ public class FieldTests : World
     }
 
     [Fact]
-    public void J9_ItemBreaksScoresAndRespawns_DropIsCollectableAfterAFifthOfASecond()
+    public void ItemBreaksScoresAndRespawns_DropIsCollectableAfterAFifthOfASecond()
     {
         var ball = Field(999f);
         var item = GameObject.Find("Item");
@@ -182,7 +182,7 @@ public class FieldTests : World
     }
 
     [Fact]
-    public void J12_TravelTag_PlaysStairsFadesBgmAndLoadsTheMapWithTheBall()
+    public void TravelTag_PlaysStairsFadesBgmAndLoadsTheMapWithTheBall()
     {
         var ball = Field(999f);
         var stairs = Body("Stairs", "Dungeon_a_In", true);
@@ -253,7 +253,7 @@ public class FieldTests : World
     }
 
     [Fact]
-    public void J13_EachCountdown_EndsInItsExitMapWithTheBallAtItsExitPoint()
+    public void EachCountdown_EndsInItsExitMapWithTheBallAtItsExitPoint()
     {
         var ball = Field(999f);
         var bgm = GameObject.FindWithTag("Audio").GetComponent<AudioSource>();

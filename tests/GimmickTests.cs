@@ -1,4 +1,4 @@
-// J24 and J25: animations and movers, field gimmicks.
+// Animations and movers, field gimmicks.
 using Spine.Unity;
 using StandIn;
 using UnityEngine;
@@ -10,7 +10,7 @@ public class GimmickTests : World
     static string Playing(SkeletonAnimation spine) => spine.state.GetCurrent(0).Animation.Name;
 
     [Fact]
-    public void J24_HitsPlayTheAttackOrDamageAnimationAndTheIdleComesBack()
+    public void HitsPlayTheAttackOrDamageAnimationAndTheIdleComesBack()
     {
         var ball = Body("PlayerBall", "Player");
         var enemy = Body("Enemy", "Enemy");
@@ -69,7 +69,7 @@ public class GimmickTests : World
     }
 
     [Fact]
-    public void J25_StoppersFadeAway_AndTheSecondComesBack()
+    public void StoppersFadeAway_AndTheSecondComesBack()
     {
         var first = Obj("Stopper1");
         var firstSprite = first.AddComponent<SpriteRenderer>();

@@ -1,4 +1,4 @@
-// J16 to J18: special items, fireballs, sub players; and the drop chances.
+// Special items, fireballs, sub players; and the drop chances.
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -16,7 +16,7 @@ public class ItemTests : World
     }
 
     [Fact]
-    public void J16_Bomb_AppearsExplodesOnAnEnemyAndComesBack()
+    public void Bomb_AppearsExplodesOnAnEnemyAndComesBack()
     {
         var enemy = Body("Enemy", "Enemy");
         var bomb = Body("Bomb", "Bomb").AddComponent<BombItem>();
@@ -133,7 +133,7 @@ public class ItemTests : World
     }
 
     [Fact]
-    public void J17_Fireballs_FlyToTheNearestTarget_AndHomeOnTheBallUntilStopped()
+    public void Fireballs_FlyToTheNearestTarget_AndHomeOnTheBallUntilStopped()
     {
         var ball = Body("PlayerBall", "Player");
         ball.transform.position = new Vector3(0, -6, 0);
@@ -191,7 +191,7 @@ public class ItemTests : World
     }
 
     [Fact]
-    public void J18_SummonItemsBringTwoSubPlayersThatVanish_AndComeBack()
+    public void SummonItemsBringTwoSubPlayersThatVanish_AndComeBack()
     {
         var ball = Body("PlayerBall", "Player");
         var sub = Prefab("SubPlayer", typeof(Collider2D));

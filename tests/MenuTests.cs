@@ -1,4 +1,4 @@
-// J1 to J5: boot, title, credits, gallery, saved data.
+// Boot, title, credits, gallery, saved data.
 using StandIn;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -23,7 +23,7 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void J1_Logo_FadesInHoldsFadesOutThenTitleLoads()
+    public void Logo_FadesInHoldsFadesOutThenTitleLoads()
     {
         Logo();
         var logo = GameObject.Find("CorporateMark").GetComponent<SpriteRenderer>();
@@ -41,7 +41,7 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void J2_ReturnOnTitle_FadesOutOnceAndLoadsTheField()
+    public void ReturnOnTitle_FadesOutOnceAndLoadsTheField()
     {
         var title = Title();
         var bgm = GameObject.FindGameObjectWithTag("Audio").GetComponent<AudioSource>();
@@ -68,7 +68,7 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void J3_Credits_LeftShiftOpensThemAndOkButtonGoesBack()
+    public void Credits_LeftShiftOpensThemAndOkButtonGoesBack()
     {
         FadePanel("FadeOutPanel_Black");
         Bgm();
@@ -88,7 +88,7 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void J4_Gallery_ShowsSavedPiecesAndTheCompletionArt()
+    public void Gallery_ShowsSavedPiecesAndTheCompletionArt()
     {
         FadePanel("FadeOutPanel_Black");
         Bgm();
@@ -146,7 +146,7 @@ public class MenuTests : World
     }
 
     [Fact]
-    public void J5_SaveDeleteRemovesTheGamesKeysOnly_HSresetRemovesAll()
+    public void SaveDeleteRemovesTheGamesKeysOnly_HSresetRemovesAll()
     {
         var flags = SavePieces(16);
         flags.ExBoss1Won_On();

@@ -1,4 +1,4 @@
-// J6, J7, J10, J11: launching, flippers, score and level, lives.
+// Launching, flippers, score and level, lives.
 using StandIn;
 using TMPro;
 using UnityEngine;
@@ -35,7 +35,7 @@ public class PlayTests : World
     }
 
     [Fact]
-    public void J6_ReleasingSpaceOnTheLauncherOrPushUpLaunchesTheBall()
+    public void ReleasingSpaceOnTheLauncherOrPushUpLaunchesTheBall()
     {
         var ball = LaunchBall(out var launcher);
         var body = ball.GetComponent<Rigidbody2D>();
@@ -71,7 +71,7 @@ public class PlayTests : World
     }
 
     [Fact]
-    public void J7_FlippersTurnEachFrameWhileHeld_LeftUpRightDown()
+    public void FlippersTurnEachFrameWhileHeld_LeftUpRightDown()
     {
         var left = Obj("FlipperL", "Flipper_L");
         var leftBody = left.AddComponent<Rigidbody2D>();
@@ -103,7 +103,7 @@ public class PlayTests : World
     }
 
     [Fact]
-    public void J10_KillsRaiseScoreAndLevel_AndTheBonusReachesEveryKind()
+    public void KillsRaiseScoreAndLevel_AndTheBonusReachesEveryKind()
     {
         var ball = Field(999f);
         var enemy = GameObject.Find("Enemy");
@@ -168,7 +168,7 @@ public class PlayTests : World
     }
 
     [Fact]
-    public void J11_ThirdLostLife_EndsThePlayInGameOverScene()
+    public void ThirdLostLife_EndsThePlayInGameOverScene()
     {
         var ball = Field(999f);
         var zone = Body("DeadZone", "Destroy", true);

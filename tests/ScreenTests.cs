@@ -1,4 +1,4 @@
-// J19 to J23: pause, results, the trial limit, sharing, the debug menu.
+// Pause, results, the trial limit, sharing, the debug menu.
 using System;
 using System.Globalization;
 using StandIn;
@@ -29,7 +29,7 @@ public class ScreenTests : World
     static bool Playing(string name) => GameObject.Find(name).GetComponent<ParticleSystem>().isPlaying;
 
     [Fact]
-    public void J19_StopPausesAndHidesFlippers_ContinueUndoes_QuitWorksWhileStopped()
+    public void StopPausesAndHidesFlippers_ContinueUndoes_QuitWorksWhileStopped()
     {
         Field(999f);
         FadePanel("GameOver_FadeOutPanel");
@@ -90,7 +90,7 @@ public class ScreenTests : World
     }
 
     [Fact]
-    public void J20_ResultShowsTheRun_SavesAHigherScore_RetryResetsTheRun()
+    public void ResultShowsTheRun_SavesAHigherScore_RetryResetsTheRun()
     {
         CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("zh-TW");
         var ball = Field(999f);
@@ -191,7 +191,7 @@ public class ScreenTests : World
     }
 
     [Fact]
-    public void J21_TrialCountdown_EndsThePlayInGameOverScene()
+    public void TrialCountdown_EndsThePlayInGameOverScene()
     {
         var ball = Field(60f);
         var label = GameObject.Find("TrialCountDown");
@@ -207,7 +207,7 @@ public class ScreenTests : World
     }
 
     [Fact]
-    public void J22_Share_TakesAScreenshotAndSharesTheHashtagOfTheSystemLanguage()
+    public void Share_TakesAScreenshotAndSharesTheHashtagOfTheSystemLanguage()
     {
         CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("ja-JP");
         var share = Label<ShareController>("ShareButton");
@@ -231,7 +231,7 @@ public class ScreenTests : World
     }
 
     [Fact]
-    public void J23_DebugMenu_StopsTimeAndOpensTheJumps_EachJumpLoadsItsMapWithTheBall()
+    public void DebugMenu_StopsTimeAndOpensTheJumps_EachJumpLoadsItsMapWithTheBall()
     {
         var debug = Obj("DebugToggle").AddComponent<DebugMode>();
         debug.toggle = debug.gameObject.AddComponent<Toggle>();
