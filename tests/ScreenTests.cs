@@ -140,7 +140,8 @@ public class ScreenTests : World
         var ball = Field(999f);
         Label<TitleMove>("TitleButton");
         Host.Frame();
-        GameObject.Find("LevelLabel").GetComponent<LevelManager>().ExpScore(2500);
+        var levels = GameObject.Find("LevelLabel").GetComponent<LevelManager>();
+        levels.ExpScore(2500);
         Assert.Equal(2, LevelManager.getLevel());
         Host.Press("Special1Button");
         Host.Run(0.6f);
@@ -149,7 +150,7 @@ public class ScreenTests : World
         Hit(ball, GameObject.Find("Item"));
         Host.Run(0.35f);
         Assert.Equal(100f, ScoreManager.score);
-        GameObject.Find("LevelLabel").GetComponent<LevelManager>().ExpScore(2500);
+        levels.ExpScore(2500);
         Assert.Equal(2, LevelManager.getLevel()); // the next run levels up again
     }
 
