@@ -158,13 +158,15 @@ public class PlayTests : World
         Field(999f);
         Host.Frame();
         var score = GameObject.Find("ScoreLabel").GetComponent<ScoreManager>();
+        score.AddScore(20000000f);
+        score.AddScore(1f);
+        Assert.Equal("Sc:20,000,001", Text("ScoreLabel"));
         score.AddScore(999999000f);
+        Assert.Equal(999999999d, ScoreManager.getScore());
+        Assert.Equal("Sc:999,999,999", Text("ScoreLabel"));
         score.AddScore(5000f);
-        Assert.Equal(999999999f, ScoreManager.getScore());
-        var capped = Text("ScoreLabel");
-        score.AddScore(5000f);
-        Assert.Equal(999999999f, ScoreManager.getScore());
-        Assert.Equal(capped, Text("ScoreLabel"));
+        Assert.Equal(999999999d, ScoreManager.getScore());
+        Assert.Equal("Sc:999,999,999", Text("ScoreLabel"));
     }
 
     [Fact]

@@ -5,10 +5,10 @@ public class ScoreManager : MonoBehaviour {
 
     //得点を表示するテキスト
     TextMeshProUGUI scoreLabel;
-    private float UPPER_LIMIT = 999999999f;
+    private double UPPER_LIMIT = 999999999;
     //得点
-    public static float score = 0;
-    public static float checkedScore;
+    public static double score = 0;
+    public static double checkedScore;
 
     void Start() {
         //ここで取得
@@ -28,7 +28,7 @@ public class ScoreManager : MonoBehaviour {
         scoreLabel.text = "Sc:" + ScoreManager.checkedScore.ToString("N0");
     }
 
-    public static float getScore() {
+    public static double getScore() {
         return ScoreManager.checkedScore;
     }
 

@@ -43,7 +43,7 @@ public class HighScoreManager : MonoBehaviour
 
         GF = GameObject.Find("GalleryFlags").GetComponent<GalleryFlags>();        
 
-		highscore = ScoreManager.getScore();
+		highscore = (float)ScoreManager.getScore();
 		highLevelup = LevelManager.getLevel();
 
 		if (!PlayerPrefs.HasKey(highScoreKey))

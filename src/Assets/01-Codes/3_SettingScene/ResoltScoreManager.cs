@@ -5,7 +5,7 @@ public class ResoltScoreManager : MonoBehaviour
     // 表示テキストなどの用意
     public TMPro.TextMeshProUGUI ThisScoreTimeLabel;
 
-    private float resoltScore;
+    private double resoltScore;
     private int resoltLevelUp;
     private TMPro.TextMeshProUGUI ResoltScoreLabel;
     // Start is called before the first frame update
