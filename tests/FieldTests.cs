@@ -94,6 +94,7 @@ public class FieldTests : World
         var touch = townsman.AddComponent<TownPeopleTouch>();
         touch.touchEffPrefab = Prefab("TouchEffect", typeof(ParticleSystem));
         touch.faceEffPrefab = Prefab("FaceEffect", typeof(ParticleSystem));
+        touch.touchEf_scale = new Vector3(2, 2, 2);
         var damaged = Body("Damaged", "Untagged");
         damaged.AddComponent<EnemyDamege>().damegeEffPrefab = Prefab("DamageEffect", typeof(ParticleSystem));
         var guard = Body("Guard", "Untagged");
@@ -106,6 +107,7 @@ public class FieldTests : World
 
         foreach (var other in new[] { townsman, damaged, guard, bumper }) Hit(ball, other);
         Assert.Equal(1f, GameObject.FindWithTag("TouchEffect").transform.position.x);
+        Assert.Equal(2f, GameObject.FindWithTag("TouchEffect").transform.localScale.x);
         Assert.Equal(townsman.transform, GameObject.FindWithTag("FaceEffect").transform.parent);
         Assert.Equal(1, Count("DamageEffect"));
         Assert.Equal(1, Count("GuardEffect"));

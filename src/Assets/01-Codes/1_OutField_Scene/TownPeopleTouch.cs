@@ -19,8 +19,8 @@ public class TownPeopleTouch : MonoBehaviour
 	}
 	void OnCollisionEnter2D(Collision2D collision)
     {
-		touchEf_scale = touchEffPrefab.transform.localScale;
-		faceEf_scale = faceEffPrefab.transform.localScale;
+		touchEffPrefab.transform.localScale = touchEf_scale;
+		faceEffPrefab.transform.localScale = faceEf_scale;
 
 		if (collision.gameObject.tag == "Player" || collision.gameObject.tag == "SubPlayer")
 		{
