@@ -145,9 +145,13 @@ public class ItemTests : World
         boss.startEffPrefab = Effect(); boss.time = 1f;
         var enemy = Obj("EnemyShooter").AddComponent<fireBall01Generator>();
         enemy.fireBallPrefab = Fireball<fireBall01Controller>("EnemyFireball");
-        enemy.startEffPrefab = Effect(); enemy.rapidFireTime = 1f;
+        enemy.startEffPrefab = Effect(); enemy.rapidFireTime = 1f; enemy.startFireTime = 0f;
+        var late = Obj("LateShooter").AddComponent<fireBall01Generator>();
+        late.fireBallPrefab = Prefab("LateFireball", typeof(Rigidbody2D));
+        late.startEffPrefab = Effect(); late.rapidFireTime = 1f; late.startFireTime = 3f;
         Host.Frame();
         Host.Run(1.25f);
+        Assert.Equal(0, Count("LateFireball"));
         var bossBall = GameObject.FindWithTag("BossFireball");
         var enemyBall = GameObject.FindWithTag("EnemyFireball");
         Assert.False(bossBall.GetComponent<Collider2D>().enabled);

@@ -31,6 +31,7 @@ public class fireBall01Generator : MonoBehaviour
     //何秒か遅れて処理を実行するメソッド
     IEnumerator Fire(float duration)
     {
+        yield return new WaitForSeconds(duration);
         while (true){
             yield return new WaitForSeconds(rapidFireTime);
             Invoke("FireBall1", 0f);
