@@ -27,6 +27,12 @@ public class BoundObj_Collision : MonoBehaviour
         }
     }
 
+    void OnCollisionExit2D(Collision2D collision){
+        if (collision.gameObject.tag == "Player") {
+            totalTime = 0;
+        }
+    }
+
     void throughOff(){
         totalTime = 0;
         boundColl.enabled = true;

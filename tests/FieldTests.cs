@@ -69,6 +69,8 @@ public class FieldTests : World
         var townsman = Body("Townsman", "Untagged");
         var people = townsman.AddComponent<TownPeopleHealth>();
         people.dropItemPrefab = Prefab("Apple", typeof(Rigidbody2D));
+        var encount = GameObject.Find("EncountEnemy");
+        encount.GetComponent<EncountEnemyHealth>().enemyHP = 9;
         Host.Frame();
         foreach (var stuck in new[] { enemyObj, bumper, townsman }) Host.Touch(ball, stuck);
         Host.Run(2.9f);
@@ -84,6 +86,15 @@ public class FieldTests : World
         foreach (var stuck in new[] { enemyObj, bumper, townsman }) Assert.True(stuck.GetComponent<Collider2D>().enabled);
         Hit(ball, enemyObj);
         Assert.Equal(1, enemyObj.GetComponent<EnemyHealth>().enemyHP);
+
+        // Two touches of two seconds each don't add up to being stuck.
+        var brief = new[] { encount, bumper, townsman };
+        foreach (var touched in brief) Host.Touch(ball, touched);
+        Host.Run(2f);
+        foreach (var touched in brief) Host.Part(ball, touched);
+        foreach (var touched in brief) Host.Touch(ball, touched);
+        Host.Run(2f);
+        foreach (var touched in brief) Assert.True(touched.GetComponent<Collider2D>().enabled);
     }
 
     [Fact]

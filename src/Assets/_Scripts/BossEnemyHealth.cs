@@ -609,6 +609,14 @@ public class BossEnemyHealth : MonoBehaviour
         }
     }
 
+    void OnCollisionExit2D(Collision2D collision)
+    {
+        if (collision.gameObject.tag == "Player")//ボールがエネミーから離れたら
+        {
+            totalTime = 0;
+        }
+    }
+
     void throughOff()
     {
         totalTime = 0;

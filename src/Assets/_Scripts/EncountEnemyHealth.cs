@@ -523,6 +523,14 @@ public class EncountEnemyHealth : MonoBehaviour
         }
     }
 
+    void OnCollisionExit2D(Collision2D collision)
+    {
+        if (collision.gameObject.tag == "Player")//ボールがエネミーから離れたら
+        {
+            totalTime = 0;
+        }
+    }
+
     void throughOff()
     {
         totalTime = 0;

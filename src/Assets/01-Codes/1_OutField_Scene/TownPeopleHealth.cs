@@ -40,6 +40,14 @@ public class TownPeopleHealth : MonoBehaviour
 		}
     }
 
+	void OnCollisionExit2D(Collision2D collision)
+    {
+		if (collision.gameObject.tag == "Player" || collision.gameObject.tag == "SubPlayer")
+		{
+			totalTime = 0f;
+		}
+    }
+
 	void throughOff()
 	{
 		totalTime = 0f;

@@ -277,6 +277,12 @@ public class EnemyHealth : MonoBehaviour {
         }
     }
 
+    private void OnCollisionExit2D(Collision2D collision) {
+        if (collision.gameObject.tag == "Player") {
+            totalTime = 0;
+        }
+    }
+
     private void throughOff() {
         totalTime = 0;
         enemyColl.enabled = true;

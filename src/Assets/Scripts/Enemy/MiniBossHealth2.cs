@@ -144,6 +144,12 @@ public class MiniBossHealth2 : MonoBehaviour
         }
     }
 
+    private void OnCollisionExit2D(Collision2D collision) {
+        if (collision.gameObject.tag == "Player") {
+            totalTime = 0;
+        }
+    }
+
     private void throughOff() {
         totalTime = 0;
         enemyColl.enabled = true;
