@@ -16,7 +16,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("OutField_a_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(8.64f, 5f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump02()
@@ -24,7 +24,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Sky_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-2.15f, 30f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump03()
@@ -32,7 +32,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("OutField_b_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(10f, 13.5f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump04()
@@ -40,7 +40,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_a00_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(7f, 6f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump05()
@@ -48,7 +48,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_a01_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(8.15f, 21.5f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump06()
@@ -56,7 +56,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("BigTree_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(7.5f, 8f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump07()
@@ -64,7 +64,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_b00_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(8f, 6.8f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump08()
@@ -72,7 +72,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Town_a_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(8.64f, 12f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump09()
@@ -80,7 +80,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Town_a_Room_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(5.1f, 2.8f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump10()
@@ -88,7 +88,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_c00_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-7.9f, 2.9f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump11()
@@ -96,7 +96,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_c01_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(5.75f, 30.2f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump12()
@@ -104,7 +104,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_c02_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-8.17f, 25f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump13()
@@ -112,7 +112,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_d00_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(8f, 7.35f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump14()
@@ -120,7 +120,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("EncountBattle_a_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-8f, 0.6f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump15()
@@ -128,7 +128,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("EncountBattle_b_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-8f, 0.6f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump16()
@@ -136,7 +136,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_b01_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-7f, 6.5f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump17()
@@ -144,7 +144,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("Dungeon_d01_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-7f, 6.5f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump18()
@@ -152,7 +152,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("BossBattle_a_Z_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-8f, 11.3f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
     public void jump19()
@@ -160,7 +160,7 @@ public class MapMove : MonoBehaviour
         SceneManager.LoadScene("BossBattle_b_Z_Scene");
         player.SetActive(false);
         player.transform.position = new Vector2(-8f, 11.3f);
-        player.transform.rotation = new Quaternion(0, 0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         player.SetActive(true);
     }
 }

@@ -210,6 +210,7 @@ public class FieldTests : World
         Assert.Equal("Dungeon_a00_Scene", Scene);
         Assert.Equal(7f, ball.transform.position.x);
         Assert.Equal(6f, ball.transform.position.y);
+        Assert.Equal(1f, ball.transform.rotation.w); // upright, not a zero rotation
         Assert.True(ball.activeSelf);
     }
 

@@ -271,6 +271,7 @@ public class ScreenTests : World
             typeof(MapMove).GetMethod($"jump{i + 1:00}").Invoke(jumps, null);
             Assert.Equal(maps[i].scene, Scene);
             Assert.Equal((maps[i].x, maps[i].y), (jumps.player.transform.position.x, jumps.player.transform.position.y));
+            Assert.Equal(1f, jumps.player.transform.rotation.w);
             Assert.True(jumps.player.activeSelf);
         }
 

@@ -16,7 +16,7 @@ public class PlayerBallPosition : MonoBehaviour
     void Start()
     {
         ball.transform.position = new Vector2(8.64f, 5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
 
         AudioSource[] audioSource = GetComponents<AudioSource>();
         kaidanSE = audioSource[1];
@@ -298,7 +298,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.64f, 5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
 
@@ -312,7 +312,7 @@ public class PlayerBallPosition : MonoBehaviour
         smokeEf.SetActive(false);
         playerGraph.SetActive(false);
         ball.transform.position = new Vector2(9.5f, 13.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
 
         Invoke("Retry2_1", 1f);
     }
@@ -334,7 +334,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(10f, 13.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -345,7 +345,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-7.9f, 7.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -357,7 +357,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7f, 6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -369,7 +369,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-2.4f, 10f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -380,7 +380,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.64f, 29.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -392,7 +392,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.15f, 21.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -404,7 +404,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7f, 6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -414,7 +414,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7f, 6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -426,7 +426,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8f, 6.8f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -438,7 +438,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-3.3f, 26.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -450,7 +450,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-7.9f, 2.9f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -462,7 +462,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-1.8f, 26.1f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -474,7 +474,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(5.75f, 30.2f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -486,7 +486,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8.64f, 6.95f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -498,7 +498,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8.17f, 25f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -510,7 +510,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-7.9f, 2.9f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -522,7 +522,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8f, 7.35f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -534,7 +534,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-5.55f, 5.05f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -546,7 +546,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-7f, 6.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -557,7 +557,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7.2f, 27.9f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -568,7 +568,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7.2f, 27.9f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -579,7 +579,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8f, 11.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -590,7 +590,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.15f, 14.85f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -601,7 +601,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-7f, 6.5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -613,7 +613,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8f, 29f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -625,7 +625,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8f, 29f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -636,7 +636,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8f, 11.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -647,7 +647,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8.17f, 17f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -658,7 +658,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.64f, 5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -667,7 +667,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8f, 11.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -677,7 +677,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.64f, 5f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -688,7 +688,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8f, 0.6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -699,7 +699,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(6.95f, 20.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -709,7 +709,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(6.95f, 20.3f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -721,7 +721,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-8f, 0.6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -732,7 +732,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-2.5f, 22f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -742,7 +742,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-2.5f, 22f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -754,7 +754,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(8.64f, 12f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -766,7 +766,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7.2f, -1.6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -775,7 +775,7 @@ public class PlayerBallPosition : MonoBehaviour
     {        ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7.2f, -1.6f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -787,7 +787,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(5.1f, 2.8f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -799,7 +799,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-3.6f, 5.2f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -809,7 +809,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-3.6f, 5.2f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -821,7 +821,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(-2.15f, 30f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -833,7 +833,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(2.7f, 27f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -843,7 +843,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(2.7f, 27f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -854,7 +854,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(7.5f, 8f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -866,7 +866,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(6.85f, 9.68f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
@@ -876,7 +876,7 @@ public class PlayerBallPosition : MonoBehaviour
         ball.SetActive(false);
         smokeEf.SetActive(false);
         ball.transform.position = new Vector2(6.85f, 9.68f);
-        ball.transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+        ball.transform.rotation = Quaternion.identity;
         ball.SetActive(true);
         smokeEf.SetActive(true);
     }
