@@ -38,7 +38,7 @@ public class PlayerBallController : MonoBehaviour
             || Input.GetKeyUp (KeyCode.Return)
             || Input.GetKeyUp (KeyCode.UpArrow)
             || Input.GetKeyUp (KeyCode.X)
-            || Input.GetButton ("PlayerFire")) {
+            || Input.GetButtonDown ("PlayerFire")) {
             launcherSE.PlayOneShot(launcherSE.clip);
                 Vector2 force = new Vector2(0, 1);
                 ballRb.AddForce(force * pinPower * 200);

@@ -350,11 +350,13 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         internal static readonly HashSet<KeyCode> released = new HashSet<KeyCode>();
         internal static readonly HashSet<string> buttons = new HashSet<string>();
+        internal static readonly HashSet<string> buttonsPressed = new HashSet<string>();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyUp(KeyCode key) => released.Contains(key);
         public static bool GetButton(string buttonName) => buttons.Contains(buttonName);
-        internal static void EndFrame() => released.Clear();
+        public static bool GetButtonDown(string buttonName) => buttonsPressed.Contains(buttonName);
+        internal static void EndFrame() { released.Clear(); buttonsPressed.Clear(); }
     }
 
     public enum SystemLanguage { English, Japanese, ChineseSimplified, ChineseTraditional }

@@ -55,6 +55,11 @@ public class PlayTests : World
         controller.pushUp();
         Assert.Equal(4000f, body.velocity.y);
         Assert.Equal(0f, body.velocity.x);
+
+        Host.Press("PlayerFire"); // held: one launch, not one each step
+        Host.Run(0.5f);
+        Assert.Equal(6000f, body.velocity.y);
+        Assert.Equal(3, ball.GetComponent<AudioSource>().oneShotsPlayed);
     }
 
     [Fact]
