@@ -14,7 +14,7 @@ public class AppleGenerator : MonoBehaviour {
  
 	// Use this for initialization
 	void Start () {
-		apple_dropValue = Random.Range(apple_min, apple_max);
+		apple_dropValue = Random.Range(apple_min, apple_max + 1);
 	}
  	
 	// ボールが当たった時

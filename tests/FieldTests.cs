@@ -185,13 +185,25 @@ public class FieldTests : World
         Host.Frame();
         Assert.False(coin.GetComponent<Collider2D>().enabled);
         Hit(ball, tree.gameObject);
-        Assert.InRange(Count("Apple"), 5, 6);
+        Assert.InRange(Count("Apple"), 5, 7);
         foreach (var apple in GameObject.FindGameObjectsWithTag("Apple"))
             Assert.InRange(apple.transform.position.y, 11f, 12f);
         Host.Run(3.1f);
         Assert.True(coin.GetComponent<Collider2D>().enabled);
         Assert.Equal(3, Count("Balloon"));
         Assert.Equal(-7f, GameObject.FindWithTag("Balloon").transform.position.y);
+
+        var drops = new System.Collections.Generic.HashSet<int>(); // apple_max itself comes too
+        for (int i = 0; i < 40; i++)
+        {
+            var another = Body("AppleTree", "Untagged").AddComponent<AppleGenerator>();
+            another.applePrefab = tree.applePrefab; another.apple_min = 6; another.apple_max = 7;
+            Host.Frame();
+            int before = Count("Apple");
+            Hit(ball, another.gameObject);
+            drops.Add(Count("Apple") - before);
+        }
+        Assert.Contains(7, drops);
     }
 
     [Fact]
