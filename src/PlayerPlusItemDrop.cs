@@ -12,7 +12,7 @@ public class PlayerPlusItemDrop : MonoBehaviour {
     }
 
     public void PPItemDrop() {
-        rondam = Random.Range(1, 100);
+        rondam = Random.Range(1, 101);
         if (rondam <= percent) {
             PPIDObj = Instantiate(PPIDPrefab, transform.position, Quaternion.identity);
             PPIDRb = PPIDObj.GetComponent<Rigidbody2D>();

@@ -15,7 +15,7 @@ public class SpAttackDrop : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D spAtTri) {
         if (spAtTri.gameObject.tag == "Player") {
-            rondam = Random.Range(1, 100);
+            rondam = Random.Range(1, 101);
             if (rondam <= percent) {
                 spAtObj = Instantiate(spAtPrefab, transform.position, Quaternion.identity);
                 spAtRb = spAtObj.GetComponent<Rigidbody2D>();

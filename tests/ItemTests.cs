@@ -130,6 +130,15 @@ public class ItemTests : World
             int expected = percent == 0 ? 0 : 40;
             foreach (var tag in new[] { "Piece", "OneUp", "Key", "Special" }) Assert.Equal(expected, Count(tag));
         }
+
+        // The draw is 1 to 100, so at 99 % a draw of 100 still drops nothing.
+        oneUp.percent = 99; chest.percent = 99; special.percent = 99;
+        for (int i = 0; i < 2000; i++)
+        {
+            oneUp.PPItemDrop();
+            foreach (var dropper in new[] { chest.gameObject, special.gameObject }) { Host.Touch(ball, dropper); Host.Part(ball, dropper); }
+        }
+        foreach (var tag in new[] { "OneUp", "Key", "Special" }) Assert.InRange(Count(tag), 40 + 1900, 40 + 1999);
     }
 
     [Fact]

@@ -22,7 +22,7 @@ public class keyDrop : MonoBehaviour {
 	{
         if (keyTri.gameObject.tag == "Player")
 		{
-            rondam = Random.Range(1, 100);
+            rondam = Random.Range(1, 101);
             if (rondam <= percent)
             {
                 keyObj = Instantiate(keyPrefab, transform.position, Quaternion.identity);
