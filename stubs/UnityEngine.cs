@@ -189,6 +189,7 @@ namespace UnityEngine
             unscaledTime += dt;
             foreach (var b in Behaviours())
                 if (Runs(b) && !b.started) { b.started = true; Send(b, "Start"); }
+            foreach (var b in Behaviours()) if (Runs(b) && b.started) Send(b, "FixedUpdate"); // one physics step a frame
             Physics2D.Stay();
             foreach (var b in Behaviours()) if (Runs(b) && b.started) Send(b, "Update");
             RunInvokes();

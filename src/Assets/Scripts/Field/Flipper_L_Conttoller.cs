@@ -25,8 +25,8 @@ public class Flipper_L_Conttoller : MonoBehaviour
         push = false;
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         if (push || Input.GetKey(KeyCode.Z) || Input.GetKey(KeyCode.LeftArrow) || Input.GetButton("Flipper_L"))
         {

@@ -25,8 +25,8 @@ public class Flipper_R_Conttoller : MonoBehaviour
         push = false;
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         if (push || Input.GetKey(KeyCode.C) || Input.GetKey(KeyCode.RightArrow) || Input.GetButton("Flipper_R"))
         {
